@@ -1,0 +1,12 @@
+using System;
+using UnityEngine;
+using Random = UnityEngine.Random;
+
+/// <summary>
+/// Unity never calls Main; the class adds no behaviour of its own.
+/// </summary>
+[Serializable]
+public class J_EasyTouchTemplate : MonoBehaviour
+{
+    public virtual void Main() {}
+}
