@@ -1,4 +1,7 @@
-// A stand-in for the Unity engine: objects, components, copying and the frame loop; nothing is rendered.
+// A stand-in for the Unity engine: objects, components and the frame loop; nothing is rendered.
+using System.Collections;
+using N3 = System.Numerics.Vector3;
+
 namespace UnityEngine;
 
 public class Object
@@ -34,9 +37,8 @@ public class GameObject : Object
 
     public T AddComponent<T>() where T : Component, new()
     {
-        var component = new T { gameObject = this };
-        components.Add(component);
-        return component;
+        components.Add(new T { gameObject = this });
+        return (T)components[^1];
     }
 
     public void SetActiveRecursively(bool state)
@@ -51,7 +53,8 @@ public class GameObject : Object
         var copy = new GameObject(name) { active = active };
         var t = copy.transform;
         (t.position, t.rotation, t.localScale) = (transform.position, transform.rotation, transform.localScale);
-        copy.components.AddRange(components.Skip(1).Select(c => c.Clone(copy)));
+        copy.components.AddRange(components.Skip(1).Select(c => c.Clone()));
+        copy.components.ForEach(c => c.gameObject = copy);
         foreach (var child in transform.children)
             child.gameObject.Copy().transform.parent = copy.transform;
         return copy;
@@ -64,12 +67,7 @@ public class Component : Object
     public Transform transform => gameObject.transform;
     public Animation animation => gameObject.GetComponent<Animation>();
 
-    internal virtual Component Clone(GameObject owner)
-    {
-        var copy = (Component)MemberwiseClone();
-        copy.gameObject = owner;
-        return copy;
-    }
+    internal virtual Component Clone() => (Component)MemberwiseClone();
 }
 
 public class Behaviour : Component
@@ -85,11 +83,10 @@ public class Transform : Component
 {
     public Vector3 position;
     public Quaternion rotation = Quaternion.identity;
-    public Vector3 localScale = new Vector3(1, 1, 1);
+    public Vector3 localScale = new(1, 1, 1);
     public List<Transform> children = new();
     Transform parentTransform;
 
-    // Keeps the parent's list of children.
     public Transform parent
     {
         get => parentTransform;
@@ -101,12 +98,9 @@ public class Transform : Component
         }
     }
 
-    public Vector3 TransformDirection(Vector3 direction) => Vector3.Of(System.Numerics.Vector3.Transform(direction.N, rotation.q));
+    public Vector3 TransformDirection(Vector3 direction) => Vector3.Of(N3.Transform(direction.N, rotation.q));
 
-    public void LookAt(Transform target)
-    {
-        rotation = Quaternion.LookRotation(target.position - position);
-    }
+    public void LookAt(Transform target) => rotation = Quaternion.LookRotation(target.position - position);
 
     public Transform FindChild(string name) => children.Find(child => child.gameObject.name == name);
 }
@@ -132,15 +126,15 @@ public class AnimationState
     public float speed = 1;
 }
 
-public class Animation : Component, System.Collections.IEnumerable
+public class Animation : Component, IEnumerable
 {
     public List<AnimationState> states = new();
 
-    public System.Collections.IEnumerator GetEnumerator() => states.GetEnumerator();
+    public IEnumerator GetEnumerator() => states.GetEnumerator();
 
-    internal override Component Clone(GameObject owner)
+    internal override Component Clone()
     {
-        var copy = (Animation)base.Clone(owner);
+        var copy = (Animation)base.Clone();
         copy.states = states.Select(s => new AnimationState { speed = s.speed }).ToList();
         return copy;
     }
@@ -157,7 +151,7 @@ public static class Engine
         Time.deltaTime = deltaTime;
         Time.time += deltaTime;
         Input.anyKeyDown = keyDown;
-        var camera = Camera.main?.transform;
+        var camera = Camera.main.transform;
         foreach (var o in scene.ToArray())
         {
             if (!o.active)
@@ -166,16 +160,14 @@ public static class Engine
             if (o.renderer != null)
             {
                 // A plain stand-in for culling: visible is in front of the camera.
-                bool visible = camera != null && System.Numerics.Vector3.Dot((o.transform.position - camera.position).N, camera.TransformDirection(Vector3.forward).N) > 0;
+                bool visible = N3.Dot((o.transform.position - camera.position).N, camera.TransformDirection(Vector3.forward).N) > 0;
                 if (o.visible != visible)
                     foreach (var script in scripts)
                         Call(script, visible ? "OnBecameVisible" : "OnBecameInvisible");
                 o.visible = visible;
             }
-            foreach (var script in scripts)
+            foreach (var script in scripts.Where(s => o.active && s.enabled))
             {
-                if (!o.active || !script.enabled)
-                    continue;
                 if (started.Add(script))
                     Call(script, "Start");
                 Call(script, "Update");

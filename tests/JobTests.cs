@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -10,6 +11,12 @@ public class JobTests
     {
         Engine.scene.Clear();
         scene = new Scene(10);
+    }
+
+    static void Frames(int count, float length = 0)
+    {
+        for (int i = 0; i < count; i++)
+            Engine.Frame(length, false);
     }
 
     [Fact]
@@ -26,14 +33,11 @@ public class JobTests
     public void WaterSurface()
     {
         var material = scene.waters[0].renderer.material;
-        for (int i = 0; i < 5; i++)
-            Engine.Frame(0.5f, false);
+        Frames(5, 0.5f);
         float offset = Mathf.PingPong(Time.time * 0.7f, 100) * 0.15f;
-        Assert.Equal(new Vector2(offset, offset), material.mainTextureOffset);
-        Assert.Equal(new Vector2(3, 3), material.mainTextureScale);
-        Assert.Equal(0.5f, material.color.a);
+        Assert.Equal((new Vector2(offset, offset), new Vector2(3, 3), 0.5f), (material.mainTextureOffset, material.mainTextureScale, material.color.a));
         scene.waters[0].GetComponent<WaterMovement>().alpha = 0.2f;
-        Engine.Frame(0.5f, false);
+        Frames(1);
         Assert.Equal(0.2f, material.color.a);
     }
 
@@ -42,18 +46,19 @@ public class JobTests
     {
         scene.bat.transform.position = new Vector3(0, 5, 0);
         scene.spawner.transform.position = new Vector3(100, 100, 100);
-        Engine.Frame(0, false);
-        Engine.Frame(0, false);
-        Assert.Equal(10, scene.spawner.transform.children.Count);
-        foreach (var bat in scene.spawner.transform.children)
+        Frames(2);
+        var bats = scene.spawner.transform.children;
+        Assert.Equal(10, bats.Count);
+        foreach (var bat in bats)
         {
-            Assert.InRange((bat.position - new Vector3(100, bat.position.y, 100)).magnitude, 0, 350);
-            Assert.InRange(bat.position.y, 80, 129);
-            Assert.Equal(new Vector3(1, 1, 1) * bat.localScale.x, bat.localScale);
-            Assert.InRange(bat.localScale.x, 0.7f, 1);
+            var (p, s) = (bat.position, bat.localScale);
+            Assert.InRange((p - new Vector3(100, p.y, 100)).magnitude, 0, 350);
+            Assert.InRange(p.y, 80, 129);
+            Assert.Equal(new Vector3(s.x, s.x, s.x), s);
+            Assert.InRange(s.x, 0.7f, 1);
         }
         var none = new Scene(0).spawner.transform;
-        Engine.Frame(0, false);
+        Frames(1);
         Assert.Empty(none.children);
     }
 
@@ -61,16 +66,14 @@ public class JobTests
     public void BatFlight()
     {
         scene.bat._dive = false;
-        Engine.Frame(0, false);
-        Engine.Frame(0, false);
+        Frames(2);
         var bat = scene.spawner.transform.children[0];
         var wing = bat.FindChild("batModel").animation.states[0];
         var start = bat.position;
-        Engine.Frame(0.1f, false);
+        Frames(1, 0.1f);
         float speed = (bat.position - start).magnitude / 0.1f;
         Assert.InRange(speed, 49.9f, 65);
         Assert.Equal(speed * 0.06f, wing.speed, 0.01f);
-
         var script = bat.gameObject.GetComponent<batsMove>();
         (script._dive, script._diveFrequency) = (true, 0);
         for (int i = 0; i < 2; i++)
@@ -78,26 +81,23 @@ public class JobTests
             script.Wander();
             Assert.Equal(0.1f, wing.speed);
             start = bat.position;
-            Engine.Frame(0.1f, false);
+            Frames(1, 0.1f);
             Assert.Equal(8.1f, (bat.position - start).magnitude, 0.01f);
             script.Wander();
             Assert.InRange(wing.speed, 4.5f, 5.85f);
         }
-        for (int i = 0; i < 1200; i++)
-            Engine.Frame(1 / 60f, false);
-        foreach (var b in scene.spawner.transform.children)
-            Assert.InRange(b.position.magnitude, 0, 700);
+        Frames(1200, 1 / 60f);
+        Assert.All(scene.spawner.transform.children, b => Assert.InRange(b.position.magnitude, 0, 700));
     }
 
     [Fact]
     public void FuelCellGlow()
     {
         var (front, back) = (scene.glows[0].transform, scene.glows[1].transform);
-        var turned = back.rotation = Quaternion.LookRotation(new Vector3(1, 0, 0));
-        Engine.Frame(0.1f, false);
+        Frames(1, 0.1f);
         var toCamera = scene.camera.position - front.position;
         Assert.InRange((front.TransformDirection(Vector3.forward) - toCamera * (1 / toCamera.magnitude)).magnitude, 0, 1e-5f);
         Assert.False(scene.glows[1].enabled);
-        Assert.Equal(turned, back.rotation);
+        Assert.Equal(Vector3.forward, back.TransformDirection(Vector3.forward));
     }
 }

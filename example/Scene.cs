@@ -1,14 +1,13 @@
 using UnityEngine;
 
-// What a Unity scene would hold: a camera, three waters and their switch, two fuel cell glows,
-// and a bat spawner with a bat prefab kept out of the scene.
+// What the Unity scene holds; the bat prefab stays out of it.
 public class Scene
 {
-    public readonly Transform camera = new GameObject("camera").AddComponent<Camera>().transform;
-    public readonly GameObject[] waters = new GameObject[3];
-    public readonly FuelCellGlowLookAt[] glows = new FuelCellGlowLookAt[2];
-    public readonly batsMove bat = new GameObject("bat", false).AddComponent<batsMove>();
-    public readonly batSpawner spawner = new GameObject("spawner").AddComponent<batSpawner>();
+    public Transform camera = new GameObject("camera").AddComponent<Camera>().transform;
+    public GameObject[] waters = new GameObject[3];
+    public FuelCellGlowLookAt[] glows = new FuelCellGlowLookAt[2];
+    public batsMove bat = new GameObject("bat", false).AddComponent<batsMove>();
+    public batSpawner spawner = new GameObject("spawner").AddComponent<batSpawner>();
 
     public Scene(int? batAmount)
     {
@@ -24,7 +23,7 @@ public class Scene
         {
             var glow = new GameObject("glow");
             glow.AddComponent<Renderer>();
-            glow.transform.position = new Vector3(5, 0, i == 0 ? 20 : -50);
+            glow.transform.position = new Vector3(5, 0, 20 - 70 * i);
             glows[i] = glow.AddComponent<FuelCellGlowLookAt>();
         }
         var model = new GameObject("batModel", false);
