@@ -85,7 +85,7 @@ public class batsMove : MonoBehaviour
                 wayPoint.z = transform.position.z + Random.Range(-50, 50);
                 // The dive target lies up to 50 units away sideways and _diveValue below the
                 // normal height band.
-                wayPoint.y = Random.Range(-25, 25) + _Yposition;
+                wayPoint.y = Random.Range(-25, 25) + _Yposition + transform.parent.transform.position.y;
                 wayPoint.y = wayPoint.y - _diveValue;
                 _dived = true;
             }

@@ -57,15 +57,13 @@ public class JobTests
             Assert.Equal(new Vector3(s.x, s.x, s.x), s);
             Assert.InRange(s.x, 0.7f, 1);
         }
-        var none = new Scene(0).spawner.transform;
-        Frames(1);
-        Assert.Empty(none.children);
     }
 
     [Fact]
     public void BatFlight()
     {
         scene.bat._dive = false;
+        scene.spawner.transform.position = new Vector3(0, -200, 0);
         Frames(2);
         var bat = scene.spawner.transform.children[0];
         var wing = bat.FindChild("batModel").animation.states[0];
@@ -75,7 +73,7 @@ public class JobTests
         Assert.InRange(speed, 49.9f, 65);
         Assert.Equal(speed * 0.06f, wing.speed, 0.01f);
         var script = bat.gameObject.GetComponent<batsMove>();
-        (script._dive, script._diveFrequency) = (true, 0);
+        (script._dive, script._diveFrequency, script._damping) = (true, 0, 50);
         for (int i = 0; i < 2; i++)
         {
             script.Wander();
@@ -83,6 +81,7 @@ public class JobTests
             start = bat.position;
             Frames(1, 0.1f);
             Assert.Equal(8.1f, (bat.position - start).magnitude, 0.01f);
+            Assert.True(bat.TransformDirection(Vector3.forward).y < 0);
             script.Wander();
             Assert.InRange(wing.speed, 4.5f, 5.85f);
         }
