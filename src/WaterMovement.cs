@@ -19,10 +19,8 @@ public class WaterMovement : MonoBehaviour
 
     public virtual void  Update()
     {
-        // This local shadows the field, so this.speed below is the field.
-        float speed = Time.time;
         // Offset swings 0 to 15 and back; at speed 0.7 one sweep takes about 143 seconds.
-        float offsetX = Mathf.PingPong(speed * this.speed, 100)*0.15f;
+        float offsetX = Mathf.PingPong(Time.time * speed, 100)*0.15f;
         gameObject.renderer.material.mainTextureOffset = new Vector2(offsetX, offsetX);
 
         var color = gameObject.renderer.material.color;
