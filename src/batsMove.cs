@@ -44,10 +44,10 @@ public class batsMove : MonoBehaviour
         _Yposition = transform.position.y;
         var Scale = Random.Range(_minScale, _maxScale);
         transform.localScale = new Vector3(Scale, Scale, Scale);
-        transform.position = (Random.insideUnitSphere * _spawnSphere) + transform.parent.transform.position;
+        transform.position = Random.insideUnitSphere * _spawnSphere + transform.parent.position;
         var p = transform.position;
         // The int overload of Random.Range gives -25 to 24.
-        p.y = Random.Range(-25, 25) + _Yposition + transform.parent.transform.position.y;
+        p.y = Random.Range(-25, 25) + _Yposition + transform.parent.position.y;
         transform.position = p;
     }
 
@@ -58,7 +58,7 @@ public class batsMove : MonoBehaviour
 
 
         // Within 25 units of the waypoint, pick a new one.
-        if (!((transform.position - wayPoint).magnitude >= 25))
+        if ((transform.position - wayPoint).magnitude < 25)
             Wander();
 
 
@@ -72,11 +72,11 @@ public class batsMove : MonoBehaviour
     public virtual void Wander()
     {
         // Truncated to int, so the defaults give 50 to 64.
-        Speed = (((int)Random.Range(_minSpeed, _maxSpeed)));
+        Speed = (int)Random.Range(_minSpeed, _maxSpeed);
 
 
         // Dives on roughly 10% of calls with frequency 0.9, and never twice in a row.
-        if (_dive && _dived == false && !(Random.value <= _diveFrequency))
+        if (_dive && !_dived && Random.value > _diveFrequency)
         {
             foreach (AnimationState aniState in transform.FindChild("batModel").animation)
             {
@@ -85,7 +85,7 @@ public class batsMove : MonoBehaviour
                 wayPoint.z = transform.position.z + Random.Range(-50, 50);
                 // The dive target lies up to 50 units away sideways and _diveValue below the
                 // normal height band.
-                wayPoint.y = Random.Range(-25, 25) + _Yposition + transform.parent.transform.position.y;
+                wayPoint.y = Random.Range(-25, 25) + _Yposition + transform.parent.position.y;
                 wayPoint.y = wayPoint.y - _diveValue;
                 _dived = true;
             }
@@ -98,14 +98,14 @@ public class batsMove : MonoBehaviour
             {
 
                 // Wing rate follows speed, e.g. at 60: 5.4 after a dive, otherwise 3.6.
-                if (_dived == true)
+                if (_dived)
                     aniState.speed = Speed * 0.09f;
 
                 else
                     aniState.speed = Speed * 0.06f;
             }
-            wayPoint = (Random.insideUnitSphere * (_spawnSphere)) + transform.parent.transform.position;
-            wayPoint.y = Random.Range(-25, 25) + _Yposition + transform.parent.transform.position.y;
+            wayPoint = Random.insideUnitSphere * _spawnSphere + transform.parent.position;
+            wayPoint.y = Random.Range(-25, 25) + _Yposition + transform.parent.position.y;
             // Clearing this lets the next Wander dive again.
             _dived = false;
         }
