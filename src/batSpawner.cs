@@ -20,7 +20,7 @@ public class batSpawner : MonoBehaviour
         // places itself around its parent.
         for (int i = 0; i < batAmount; i++)
         {
-            var spawn = ((Transform)Instantiate(batPrefab));
+            var spawn = (Transform)Instantiate(batPrefab);
             spawn.parent = transform;
         }
     }
